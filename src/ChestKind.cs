@@ -1,0 +1,6 @@
+public enum ChestKind
+{
+    Common,
+    Rare,
+    Legendary
+}

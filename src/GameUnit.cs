@@ -1,0 +1,9 @@
+public enum GameUnit
+{
+    Money,
+    Gem,
+    ModuleGoldenDevice,
+    ModuleGoldenWingman,
+    ModuleGoldenAircraft,
+    Chest
+}
