@@ -13,7 +13,7 @@ public class EntertainmentController : PersistentSingleton<EntertainmentControll
     AdsWatchItem moduleAdsItem;
     AdsWatchItemChest chestAdsItem;
 
-    ObscuredInt _spinTicket;
+    ObscuredInt _spinTicket = -1;
 
     const int Default_SpinTicket = 0;
 
@@ -165,7 +165,7 @@ public class EntertainmentController : PersistentSingleton<EntertainmentControll
             GameUnitWrapper.Instance.AddModuleGoldenDevice(goldenDevice);
             GameUnitWrapper.Instance.AddModuleGoldenWingman(goldenWingman);
             GameUnitWrapper.Instance.AddModuleGoldenAircraft(goldenAircraft);
-            moduleAdsItem.WatchAds();
+            ModuleAdsItem.WatchAds();
 
             SaveLoadHandler.Save("ModuleAdsItem", moduleAdsItem);
 
@@ -211,7 +211,7 @@ public class EntertainmentController : PersistentSingleton<EntertainmentControll
         if (value < 0)
             value *= -1;
 
-        _spinTicket += value;
+        _spinTicket = SpinTicket + value;
 
         if (OnSpinTicketChanged != null)
         {

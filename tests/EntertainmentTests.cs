@@ -49,9 +49,8 @@ public class EntertainmentTests
     [Fact]
     public void ModuleAdGrantsTheThreeGoldenModules()
     {
-        var controller = NewController();
-        Assert.True(controller.ModuleAdsItem.IsCanWatchAds());
-        controller.WatchModuleAds();
+        // No earlier read of ModuleAdsItem: the ad's callback starts the item itself.
+        NewController().WatchModuleAds();
 
         var low = EntertainmentModuleAdsMechanimSheet.Get(1);
         var high = EntertainmentModuleAdsMechanimSheet.Get(2);
@@ -108,6 +107,14 @@ public class EntertainmentTests
         Assert.Equal(3, controller.SpinTicket);
         Assert.True(controller.MinusSpinTicket(2));
         Assert.Equal(1, controller.SpinTicket);
+    }
+
+    [Fact]
+    public void SpinTicketsAreReadBackAfterARestart()
+    {
+        NewController().AddSpinTicket(3);
+        Assert.Equal(3, NewController().SpinTicket);
+        Assert.Equal(5, NewController().AddSpinTicket(2));
     }
 
     [Fact]
