@@ -10,23 +10,17 @@ public static class SheetLoader
 {
     public static void Load()
     {
-        foreach (var row in Read<EntertainmentGoldGemAdsMechanimSheet>())
-        {
-            EntertainmentGoldGemAdsMechanimSheet.GetDictionary()[row.numberOrder] = row;
-        }
-        foreach (var row in Read<EntertainmentModuleAdsMechanimSheet>())
-        {
-            EntertainmentModuleAdsMechanimSheet.GetDictionary()[row.numberOrder] = row;
-        }
-        foreach (var row in Read<EntertainmentChestAdsMechanimSheet>())
-        {
-            EntertainmentChestAdsMechanimSheet.GetDictionary()[row.numberOrder] = row;
-        }
+        Fill(EntertainmentGoldGemAdsMechanimSheet.GetDictionary(), row => row.numberOrder);
+        Fill(EntertainmentModuleAdsMechanimSheet.GetDictionary(), row => row.numberOrder);
+        Fill(EntertainmentChestAdsMechanimSheet.GetDictionary(), row => row.numberOrder);
     }
 
-    static List<T> Read<T>()
+    static void Fill<T>(Dictionary<int, T> dictionary, Func<T, int> numberOrder)
     {
         var path = Path.Combine(AppContext.BaseDirectory, "Data", typeof(T).Name + ".json");
-        return JsonConvert.DeserializeObject<List<T>>(File.ReadAllText(path));
+        foreach (var row in JsonConvert.DeserializeObject<List<T>>(File.ReadAllText(path)))
+        {
+            dictionary[numberOrder(row)] = row;
+        }
     }
 }
