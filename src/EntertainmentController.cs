@@ -286,8 +286,8 @@ public class EntertainmentController : PersistentSingleton<EntertainmentControll
 
         public void CheckDateAndItem()
         {
-            // Compares with the current time, not its date, so any earlier date refills to five.
-            if (lastWatchDate.Date < DateTime1945.Now)
+            // Refills to five only once the last view's date is before today.
+            if (lastWatchDate.Date < DateTime1945.Now.Date)
             {
                 numberItemLeft = 5;
                 lastWatchDate = DateTime1945.Now.Date;

@@ -86,7 +86,10 @@ public class EntertainmentTests
     public void FiveViewsADayRefilledOnALaterDay()
     {
         var controller = NewController();
-        for (int i = 0; i < 5; i++)
+        controller.WatchGemAds();
+        controller.WatchGemAds();
+        Assert.Equal(3, NewController().GemAdsItem.numberItemLeft);
+        for (int i = 0; i < 3; i++)
         {
             controller.WatchGemAds();
         }
