@@ -3,7 +3,6 @@
 using System;
 using System.Reflection;
 using AdsWatchItem = EntertainmentController.AdsWatchItem;
-using AdsWatchItemChest = EntertainmentController.AdsWatchItemChest;
 
 SheetLoader.Load();
 var controller = EntertainmentController.Instance;
@@ -15,7 +14,7 @@ controller.OnWatchVideoCompleted = units =>
     {
         if (unit == GameUnit.Chest)
         {
-            var chest = SaveLoadHandler.Load<AdsWatchItemChest>("ChestAdsItem");
+            var chest = controller.ChestAdsItem;
             Console.WriteLine($"  {unit}: {chest.kind} {chest.counter}/{chest.targetPoint}, can open: {chest.CanOpenChest()}");
         }
         else
